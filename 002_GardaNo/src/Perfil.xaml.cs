@@ -14,7 +14,6 @@ using Xamarin.Forms.Xaml;
 
 namespace GardaNo
 {
-    [XamlFilePath("Paginas/Perfil.xaml")]
     public partial class Perfil : ContentPage
     {
         MediaFile file;

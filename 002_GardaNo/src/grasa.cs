@@ -21,8 +21,8 @@ namespace GardaNo
             HighTemperature = new ObservableCollection<ChartDataPoint>();
             string llave = Settings.IdSettings;
             /*Recupero fuentes*/
-            amaticbold = Application.Current
-            .Resources["AmaticSCBold"].Platforms
+            amaticbold = ((OnPlatform<string>)Application.Current
+            .Resources["AmaticSCBold"]).Platforms
             .FirstOrDefault(
             arg => arg.Platform.FirstOrDefault() ==
             Device.RuntimePlatform).Value.ToString();
