@@ -37,7 +37,11 @@ namespace GardaNo.Server
             lock (Datos)
             {
                 if (!archivo.EndsWith(".php"))
-                    return Archivo(archivo);
+                {
+                    var (codigo, bytes) = Archivo(archivo);
+                    Console.WriteLine($"{archivo} -> {codigo}, {bytes.Length} bytes");
+                    return (codigo, bytes);
+                }
                 string texto = Script(archivo.Substring(0, archivo.Length - 4), q, uri, tipo, cuerpo);
                 if (texto == null)
                     return (404, Encoding.UTF8.GetBytes("Not found"));
