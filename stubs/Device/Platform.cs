@@ -130,13 +130,8 @@ namespace GardaNo.Device
 
         public Color GetNamedColor(string name) => Color.Default;
 
-        public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
-        {
-            var client = new HttpClient();
-            var response = await client.GetAsync(uri, cancellationToken);
-            response.EnsureSuccessStatusCode();
-            return await response.Content.ReadAsStreamAsync();
-        }
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) =>
+            new HttpClient().GetStreamAsync(uri, cancellationToken);
 
         public IIsolatedStorageFile GetUserStoreForApplication() => new Storage();
 
