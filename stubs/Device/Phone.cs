@@ -40,7 +40,7 @@ namespace GardaNo.Device
         TaskCompletionSource<string> picker;
         List<Page> shown = new List<Page>();
         X509Certificate2 trusted;
-        IDisposable diagnostics;
+        IDisposable diagnostics, httpEvents;
         int requests;
 
         // proxy: host:port of the services stand-in; certFile: the certificate it signs its
@@ -86,7 +86,7 @@ namespace GardaNo.Device
             diagnostics = DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
             {
                 if (listener.Name == "HttpHandlerDiagnosticListener")
-                    listener.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
+                    httpEvents = listener.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
                     {
                         if (e.Key == "System.Net.Http.Request") Interlocked.Increment(ref requests);
                         else if (e.Key == "System.Net.Http.Response") Interlocked.Decrement(ref requests);
@@ -389,6 +389,7 @@ namespace GardaNo.Device
         {
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
             diagnostics?.Dispose();
+            httpEvents?.Dispose();
             main?.Stop();
         }
 
