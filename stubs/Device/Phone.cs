@@ -67,6 +67,7 @@ namespace GardaNo.Device
             using (var phone = new Phone(Setting("--proxy", "DEVICE_PROXY"), Setting("--cert", "DEVICE_CERT"),
                 Setting("--data", "DEVICE_DATA") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "gardano-device")))
             {
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => phone.Dispose();
                 screen.WriteLine(phone.Launch(activity));
                 string line;
                 while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
@@ -83,6 +84,9 @@ namespace GardaNo.Device
             WebRequest.DefaultWebProxy = webProxy;
             trusted = certFile != null && File.Exists(certFile) ? X509Certificate2.CreateFromPem(File.ReadAllText(certFile)) : null;
             ServicePointManager.ServerCertificateValidationCallback = Trusts;
+            // HttpClient takes no such callback: as a phone with a CA certificate installed, the
+            // user's trusted roots hold the stand-in's certificate until the phone is disposed.
+            Roots(store => store.Add(trusted));
             diagnostics = DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
             {
                 if (listener.Name == "HttpHandlerDiagnosticListener")
@@ -391,6 +395,17 @@ namespace GardaNo.Device
             diagnostics?.Dispose();
             httpEvents?.Dispose();
             main?.Stop();
+            Roots(store => store.Remove(trusted));
+        }
+
+        void Roots(Action<X509Store> change)
+        {
+            if (trusted == null) return;
+            using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+            {
+                store.Open(OpenFlags.ReadWrite);
+                change(store);
+            }
         }
 
         class Observer<T> : IObserver<T>

@@ -34,6 +34,9 @@ namespace GardaNo.Server
         {
             string archivo = uri.AbsolutePath.Substring(uri.AbsolutePath.LastIndexOf('/') + 1);
             var q = HttpUtility.ParseQueryString(uri.Query);
+            // A form sent in the body is read as the query is, as PHP's $_REQUEST does.
+            if (tipo != null && tipo.StartsWith("application/x-www-form-urlencoded"))
+                q.Add(HttpUtility.ParseQueryString(Encoding.UTF8.GetString(cuerpo)));
             lock (Datos)
             {
                 if (!archivo.EndsWith(".php"))
@@ -45,7 +48,7 @@ namespace GardaNo.Server
                 string texto = Script(archivo.Substring(0, archivo.Length - 4), q, uri, tipo, cuerpo);
                 if (texto == null)
                     return (404, Encoding.UTF8.GetBytes("Not found"));
-                Console.WriteLine($"{archivo}{uri.Query} -> {(texto.Length > 60 ? texto.Substring(0, 60) + "..." : texto)}");
+                Console.WriteLine($"{uri.AbsoluteUri} -> {(texto.Length > 60 ? texto.Substring(0, 60) + "..." : texto)}");
                 return (200, Encoding.UTF8.GetBytes(texto));
             }
         }

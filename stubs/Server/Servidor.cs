@@ -105,7 +105,7 @@ namespace GardaNo.Server
                             leidos += n;
                         }
                     }
-                    var uri = new Uri(new Uri("http://" + host), partes[1]);
+                    var uri = new Uri(new Uri((stream is SslStream ? "https://" : "http://") + host), partes[1]);
                     cabeceras.TryGetValue("content-type", out var tipo);
                     var (estado, respuesta) = servicios.Atender(uri, tipo, cuerpo);
                     var cabecera = Encoding.ASCII.GetBytes(
