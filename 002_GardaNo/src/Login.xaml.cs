@@ -51,9 +51,9 @@ namespace GardaNo
                 var strusu = Uri.EscapeDataString(txtusuario.Text ?? "");
                 var strpass = Uri.EscapeDataString(txtpassword.Text ?? "");
 
-                string _url = "https://portal-salud.example/WS/login.php" + "?usu="+strusu+"&pass="+strpass;
+                string _url = "https://portal-salud.example/WS/login.php";
 
-                string output2 = await httpRequest(_url);
+                string output2 = await httpRequest(_url, "usu="+strusu+"&pass="+strpass);
 
 
                 List<Usuario> listSource = new List<Usuario>();
@@ -141,11 +141,16 @@ namespace GardaNo
             }
         }
 
-        public async Task<string> httpRequest(string url)
+        public async Task<string> httpRequest(string url, string datos)
         {
             try
             {
                 var webRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
+                webRequest.Method = "POST";
+                webRequest.ContentType = "application/x-www-form-urlencoded";
+                using (var requestStream = await webRequest.GetRequestStreamAsync())
+                using (var sw = new System.IO.StreamWriter(requestStream))
+                    await sw.WriteAsync(datos);
 
                 string result;
                 using (var response = (HttpWebResponse)await Task.Factory.FromAsync(
@@ -162,7 +167,7 @@ namespace GardaNo
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
     }
