@@ -47,7 +47,7 @@ namespace GardaNo
             {
                 Random random = new Random();
                 int number = random.Next(1, 1000009);
-                string path = "http://dietservice.example/WS/dieta.php?id=" + ajustes.Settings.IdSettings+"&numero="+number.ToString();
+                string path = "https://dietservice.example/WS/dieta.php?id=" + ajustes.Settings.IdSettings+"&numero="+number.ToString();
                 var html = await httpRequest(path);
                 List<d01> userList = new List<d01>();
                 userList = procesar2(html);
@@ -62,6 +62,7 @@ namespace GardaNo
             catch (Exception ex)
             {
                 var error = ex.Message;
+                await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
 
         }

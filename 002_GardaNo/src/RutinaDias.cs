@@ -77,7 +77,7 @@ namespace GardaNo
                     Random rnd = new Random();
                     int aleatorio = rnd.Next(1, 1000009);
 
-                    string url1 = string.Format("http://wellness-api.example/WS/dias.php?llave={0}&numero={1}", llave, aleatorio.ToString());
+                    string url1 = string.Format("https://wellness-api.example/WS/dias.php?llave={0}&numero={1}", llave, aleatorio.ToString());
 
                     string response1 = await httpRequest(url1);
 

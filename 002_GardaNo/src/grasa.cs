@@ -38,7 +38,7 @@ namespace GardaNo
                 //NUMERO RANDOM PARA LA CONSULTA
                 Random rnd = new Random();
                 int numero = rnd.Next(1, 1000009);
-                string url = string.Format("http://api-service.example/WS/grasa.php?llave={0}&numero={1}", llave, numero.ToString());
+                string url = string.Format("https://api-service.example/WS/grasa.php?llave={0}&numero={1}", llave, numero.ToString());
                 //OBTENEMOS LA RESPUESTA
                 string respuesta = await httpRequest(url);
                 //PROCESAMOS LA RESPUESTA
@@ -54,7 +54,7 @@ namespace GardaNo
 
             }
             catch (Exception)
-            { }
+            { await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK"); }
 
             SfChart chart = new SfChart() { BackgroundColor = Color.Transparent, Title = new ChartTitle() {  Text = "% de Grasa corporal",TextColor = Color.White } };
             chart.HorizontalOptions = LayoutOptions.FillAndExpand;

@@ -38,7 +38,7 @@ namespace GardaNo
                 Random r = new Random();
                 int semilla = r.Next(1,1000009);
 
-                var url = string.Format("http://clinic.example/WS/imc.php?llave={0}&numero={1}",llave,semilla.ToString());
+                var url = string.Format("https://clinic.example/WS/imc.php?llave={0}&numero={1}",llave,semilla.ToString());
                 var respuesta = await httpRequest(url);
                 List<IMC> httpResponseLoad = new List<IMC>();
 
@@ -51,7 +51,7 @@ namespace GardaNo
             }
             catch (Exception)
             {
-
+                await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
             var chart = new SfChart()
             {

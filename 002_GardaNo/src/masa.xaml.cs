@@ -31,7 +31,7 @@ namespace GardaNo
             {
                 var random = new Random();
                 int randomnumber = random.Next(1, 1000009);
-                string url = "http://wellness-service.example/WS/masa.php?" +
+                string url = "https://wellness-service.example/WS/masa.php?" +
                             "llave=" + llave +
                             "&numero=" + randomnumber.ToString();
                 string response = await httpRequest(url);
@@ -45,6 +45,7 @@ namespace GardaNo
             catch (Exception exc)
             {
                 var error = exc.Message;
+                await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
             SfChart chart = new SfChart()
             {

@@ -31,7 +31,7 @@ namespace GardaNo
             {
                 var random = new Random();
                 int randomnumber = random.Next(1, 1000009);
-                string url = "http://wellness-service.example/WS/osea.php?" +
+                string url = "https://wellness-service.example/WS/osea.php?" +
                             "llave=" + llave +
                             "&numero=" + randomnumber.ToString();
                 string response = await httpRequest(url);
@@ -44,6 +44,7 @@ namespace GardaNo
             }
             catch (Exception)
             {
+                await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
             SfChart chart = new SfChart()
             {

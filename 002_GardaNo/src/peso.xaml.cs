@@ -35,7 +35,7 @@ namespace GardaNo
                 Random r = new Random();
                 int x = r.Next(1, 1000009);
                 string fin = x.ToString();
-                string url = "http://wellness-api.example/WS/peso.php?llave=" + llave + "&numero=" + fin;
+                string url = "https://wellness-api.example/WS/peso.php?llave=" + llave + "&numero=" + fin;
                 string datos = await httpRequest(url);
                 List<PesoClass> lista = new List<PesoClass>();
                 lista = procesar(datos);
@@ -50,7 +50,7 @@ namespace GardaNo
             }
             catch (Exception e)
             {
-
+                await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
             SfChart chart = new SfChart
             {

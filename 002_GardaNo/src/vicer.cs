@@ -34,11 +34,11 @@ namespace GardaNo
 		}
 		public async void consultar(string llave)
 		{
-			// Any failure in the fetch or the parse is swallowed. The chart is still built with
-			// whatever points were added before the failure.
+			// Any failure in the fetch or the parse shows the connectivity alert. The chart is
+			// still built with whatever points were added before the failure.
 			try
 			{
-				var url = $"http://service.example/vicer.php?llave={llave}";
+				var url = $"https://service.example/vicer.php?llave={llave}";
 				var resultado = await httpRequest(url);
 				List<vicerClass> dataload = new List<vicerClass>();
 				dataload = procesar(resultado);
@@ -51,6 +51,7 @@ namespace GardaNo
 			}
 			catch (Exception ex)
 			{
+				await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 			}
 			var chart = new SfChart
 			{
