@@ -33,7 +33,7 @@ namespace GardaNo
             {
                 Random rnd = new Random();
                 int r = rnd.Next(1, 1000009);
-                string url = "http://app-server.example/WS/usuario.php?usu=" + Settings.IdSettings + "&numero=" + r.ToString();
+                string url = "https://app-server.example/WS/usuario.php?usu=" + Settings.IdSettings + "&numero=" + r.ToString();
 
                 var response = await httpRequest(url);
 
@@ -44,6 +44,7 @@ namespace GardaNo
                     if (datos1.ElementAt(i).st == "0")
                     {
                         await Navigation.PushAsync(new Cerrar());
+                        return;
                     }
                     Settings.edadSettings = datos1.ElementAt(i).edad;
                     labeledad.Text = Settings.edadSettings + " Años";
@@ -104,7 +105,7 @@ namespace GardaNo
             {
                 Random rnd = new Random();
                 int l = rnd.Next(1, 1000009);
-                string url = "http://app-server.example/WS/check1.php?idusu=" + Settings.IdSettings + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                string url = "https://app-server.example/WS/check1.php?idusu=" + Settings.IdSettings + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                 Console.Write(url);
                 var response = await httpRequest(url);
 
@@ -196,7 +197,7 @@ namespace GardaNo
                 {
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/recordatorios.php?llave=" + Settings.IdSettings + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/recordatorios.php?llave=" + Settings.IdSettings + "&numero=" + l.ToString();
                     var response = await httpRequest(url);
                     List<Recordatorio> datos45 = new List<Recordatorio>();
                     datos45 = procesar(response);
@@ -285,7 +286,7 @@ namespace GardaNo
                 {
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "0" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "0" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                     await httpRequest(url);
                 }
                 catch (Exception)
@@ -303,7 +304,7 @@ namespace GardaNo
 
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "1" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "1" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                     await httpRequest(url);
                 }
                 catch (Exception)
@@ -321,7 +322,7 @@ namespace GardaNo
 
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "2" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "2" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                     await httpRequest(url);
                 }
                 catch (Exception)
@@ -339,7 +340,7 @@ namespace GardaNo
 
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "3" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "3" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                     await httpRequest(url);
                 }
                 catch (Exception)
@@ -357,7 +358,7 @@ namespace GardaNo
 
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "4" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "4" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                     await httpRequest(url);
                 }
                 catch (Exception)
@@ -375,7 +376,7 @@ namespace GardaNo
 
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "5" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "5" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                     await httpRequest(url);
                 }
                 catch (Exception)
@@ -393,7 +394,7 @@ namespace GardaNo
 
                     Random rnd = new Random();
                     int l = rnd.Next(1, 1000009);
-                    string url = "http://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "6" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
+                    string url = "https://app-server.example/WS/check.php?idusu=" + Settings.IdSettings + "&tipo=" + "6" + "&fecha=" + "NOW()" + "&numero=" + l.ToString();
                     await httpRequest(url);
                 }
                 catch (Exception)
@@ -455,7 +456,6 @@ namespace GardaNo
                 try
                 {
                     await Upload(file, Settings.IdSettings + "_" + numero.ToString() + "perfil.jpg");
-                    file.Dispose();
                     string datofoto = "http://app-server.example/WS/uploads/" + Settings.IdSettings + "_" + numero.ToString() + "perfil.jpg";
                     consultarI(datofoto);
 
@@ -463,6 +463,10 @@ namespace GardaNo
                 catch (Exception ex)
                 {
                     await DisplayAlert("Seleccionaste", ex.Message, "cerrar");
+                }
+                finally
+                {
+                    file.Dispose();
                 }
             }
             catch (Exception e) 
@@ -477,7 +481,7 @@ namespace GardaNo
             {
                 string foto1 = WebUtility.UrlEncode(foto.Replace("http://app-server.example/WS/uploads/", ""));
                 foto1 = WebUtility.UrlEncode(foto1.Replace("http://admin.images-host.example/imagenes/", ""));
-                string request = "http://app-server.example/WS/eperfil.php?val5=" + foto1 + "&id=" + Settings.IdSettings;
+                string request = "https://app-server.example/WS/eperfil.php?val5=" + foto1 + "&id=" + Settings.IdSettings;
 
                 var response = await httpRequest(request);
                 if (response != "0")
@@ -495,7 +499,8 @@ namespace GardaNo
         public async Task<bool> Upload(MediaFile mediaFile, string filename)
         {
             MemoryStream ms = new MemoryStream();
-            mediaFile.GetStream().CopyTo(ms);
+            using (var foto = mediaFile.GetStream())
+                foto.CopyTo(ms);
 
             var content = new ByteArrayContent(ms.ToArray());
             content.Headers.ContentType = MediaTypeHeaderValue.Parse("image/jpg");
@@ -507,15 +512,17 @@ namespace GardaNo
 
             var requestContent = new MultipartFormDataContent("---8393774hhy37373773");
             requestContent.Add(content);
-            var client = new HttpClient();
-            var response = await client.PostAsync("http://app-server.example/WS/subirfoto.php", requestContent);
-            response.EnsureSuccessStatusCode();
-            if (response.IsSuccessStatusCode)
+            using (var client = new HttpClient())
+            using (var response = await client.PostAsync("https://app-server.example/WS/subirfoto.php", requestContent))
             {
-                var responseContent = await response.Content.ReadAsStringAsync();
-                return true;
+                response.EnsureSuccessStatusCode();
+                if (response.IsSuccessStatusCode)
+                {
+                    var responseContent = await response.Content.ReadAsStringAsync();
+                    return true;
+                }
+                return false;
             }
-            return false;
 
         }
     }
