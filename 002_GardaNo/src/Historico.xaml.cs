@@ -102,7 +102,7 @@ namespace GardaNo
 
                 var number = new Random().Next(1, 1000009);
 
-                string juridico = await httpRequest($"http://coachapp.example/WS//cargarsobrecargas.php?llave={Settings.IdSettings}&ejercicio={ejercicio}&number={number}");
+                string juridico = await httpRequest($"https://coachapp.example/WS//cargarsobrecargas.php?llave={Settings.IdSettings}&ejercicio={ejercicio}&number={number}");
                 List<SobrecargasClass> lejercicio = new List<SobrecargasClass>();
                 lejercicio = procesar2(juridico);
                 foreach (var ver in lejercicio)
@@ -171,14 +171,14 @@ namespace GardaNo
 
 
 
-                    StackLayout stack3noejer = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Spacing = 0, Children = { stackejer } };
+                    StackLayout stack3noejer = new StackLayout { HorizontalOptions = LayoutOptions.FillAndExpand, Spacing = 0 };
 
 
                     Frame frame = new Frame { Padding = 1, HorizontalOptions = LayoutOptions.FillAndExpand, BorderColor = Color.FromHex("#444444"), HasShadow = false };
                     frame.Content = stackejer;
                     stack3noejer.Children.Add(frame);
 
-                    stack3noejer.Children.Add(new Label { HorizontalOptions = LayoutOptions.FillAndExpand, HeightRequest = 1, BackgroundColor = Color.FromRgba(147, 170, 99, 0.3) });
+                    stack3noejer.Children.Add(new Label { HorizontalOptions = LayoutOptions.FillAndExpand, HeightRequest = 1, BackgroundColor = Color.FromRgb(147, 170, 99).MultiplyAlpha(0.3) });
 
 
                     stack1.Children.Add(stack3noejer);
@@ -188,7 +188,7 @@ namespace GardaNo
 
                 Content = mainscroll;
             }
-            catch (Exception) { }
+            catch (Exception) { await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK"); }
         }
 
         public List<SobrecargasClass> procesar2(string respuesta)

@@ -181,7 +181,7 @@ namespace GardaNo
                 }
                 catch (Exception)
                 {
-
+                    DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
                 }
 
 
@@ -299,7 +299,6 @@ namespace GardaNo
                             Spacing = 0,
                             Children =
                             {
-                                stackrepeticion,
                                 new Frame {
                                     Padding = new Thickness(1, 1),
                                     HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -311,7 +310,7 @@ namespace GardaNo
                                 {
                                     HorizontalOptions = LayoutOptions.FillAndExpand,
                                     HeightRequest = 1,
-                                    BackgroundColor = Color.FromRgba(147, 170, 99, 0.3)
+                                    BackgroundColor = Color.FromRgb(147, 170, 99).MultiplyAlpha(0.3)
 
                                 }
 
@@ -325,7 +324,7 @@ namespace GardaNo
                 }
                 catch (Exception)
                 {
-
+                    DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
                 }
 
 
