@@ -129,7 +129,7 @@ namespace GardaNo
                 }
                 catch (Exception)
                 {
-
+                    DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
                 }
 
                 try
@@ -264,7 +264,7 @@ namespace GardaNo
                             sobrecarga.Opacity = 0;
                         }
 
-                        ejercicio = ejercicio.Replace("á", "a").Replace("é", "é").Replace("í", "í").Replace("ó", "ó").Replace("ú", "u");
+                        ejercicio = ejercicio.Replace("á", "a").Replace("é", "e").Replace("í", "i").Replace("ó", "o").Replace("ú", "u");
                         var ejercicioandnotes = ejercicio + "\r\n\r\nNotas: " + notas;
                         var stackfila = new StackLayout
                         {
@@ -348,7 +348,7 @@ namespace GardaNo
                             HasShadow = false,
                             Content = stackfila
                         },
-                        new Label{HorizontalOptions= LayoutOptions.FillAndExpand,HeightRequest=1,BackgroundColor=Color.FromRgba(147, 170, 99, 0.3)},
+                        new Label{HorizontalOptions= LayoutOptions.FillAndExpand,HeightRequest=1,BackgroundColor=Color.FromRgb(147, 170, 99).MultiplyAlpha(0.3)},
 					}
                         });
 
@@ -357,6 +357,7 @@ namespace GardaNo
                 catch (Exception ex)
                 {
                     var mensajeerror = ex.Message;
+                    DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
                 }
 
                 var contentscroll = new ScrollView
@@ -389,7 +390,7 @@ namespace GardaNo
             }
             catch (Exception)
             {
-
+                await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
         }
 
@@ -398,6 +399,7 @@ namespace GardaNo
             try
             {
                 ejercicio1 = idejercicio;
+                medida = "Libras";
 
                 var mymodalpage = new ContentPage
                 {
@@ -686,14 +688,19 @@ namespace GardaNo
         {
             try
             {
-                string url = string.Format("http://fitness-app.example/WS//guardarsobrecarga.php?llave={0}&semana={1}&repeticiones={2}&series={3}&peso={4}&ejercicio={5}&medida={6}", WebUtility.UrlEncode(Settings.IdSettings), WebUtility.UrlEncode(semana.Text), WebUtility.UrlEncode(repeticiones.Text), WebUtility.UrlEncode(series.Text), WebUtility.UrlEncode(peso.Text), WebUtility.UrlEncode(ejercicio1), WebUtility.UrlEncode(medida));
+                string url = string.Format("https://fitness-app.example/WS//guardarsobrecarga.php?llave={0}&semana={1}&repeticiones={2}&series={3}&peso={4}&ejercicio={5}&medida={6}", WebUtility.UrlEncode(Settings.IdSettings), WebUtility.UrlEncode(semana.Text), WebUtility.UrlEncode(repeticiones.Text), WebUtility.UrlEncode(series.Text), WebUtility.UrlEncode(peso.Text), WebUtility.UrlEncode(ejercicio1), WebUtility.UrlEncode(medida));
                 var httprequest = await httpRequest(url);
+                if (httprequest == "0")
+                {
+                    await DisplayAlert("Ayuda", "No se guardó el registro, favor de verificar los datos ingresados.", "OK");
+                    return;
+                }
                 await DisplayAlert("Guardado", "Nuevo registro de sobrecarga progresiva guardado correctamente .", "OK");
                 await Navigation.PopModalAsync();
             }
             catch (Exception)
             {
-
+                await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
         }
 
