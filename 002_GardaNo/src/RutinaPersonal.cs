@@ -151,7 +151,7 @@ namespace GardaNo
                     Random aleatorio = new Random();
                     int valorAleatorio = aleatorio.Next(1, 1000009);
 
-                    url = "http://rutinas.example/WS/rutina.php?llave=" + llave + "&numero=" + valorAleatorio.ToString();
+                    url = "https://rutinas.example/WS/rutina.php?llave=" + llave + "&numero=" + valorAleatorio.ToString();
                     String resultado;
                     resultado = await httpRequest(url);
                     List<Rut> lt_escuelas = new List<Rut>();
@@ -567,6 +567,12 @@ namespace GardaNo
                         sec5.IsVisible = false;
                         flecha6.Rotation = -90;
                         sec6.IsVisible = false;
+                        flecha7.Rotation = -90;
+                        sec7.IsVisible = false;
+                        flecha8.Rotation = -90;
+                        sec8.IsVisible = false;
+                        flecha9.Rotation = -90;
+                        sec9.IsVisible = false;
 
 
                     }
@@ -762,7 +768,7 @@ namespace GardaNo
         {
             try
             {
-                sec6.FadeTo(1, 500, Easing.SpringIn);
+                sec7.FadeTo(1, 500, Easing.SpringIn);
 
                 if (flecha7.Rotation == 0)
                 {
@@ -791,7 +797,7 @@ namespace GardaNo
         {
             try
             {
-                sec6.FadeTo(1, 500, Easing.SpringIn);
+                sec8.FadeTo(1, 500, Easing.SpringIn);
 
                 if (flecha8.Rotation == 0)
                 {
@@ -819,7 +825,7 @@ namespace GardaNo
         {
             try
             {
-                sec6.FadeTo(1, 500, Easing.SpringIn);
+                sec9.FadeTo(1, 500, Easing.SpringIn);
 
                 if (flecha9.Rotation == 0)
                 {

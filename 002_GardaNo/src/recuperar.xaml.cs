@@ -133,7 +133,7 @@ namespace GardaNo
             }
             else {
                 await DisplayAlert("Citas", "En breve recibirás un correo con tu contraseña.", "OK");
-                    Navigation.PushAsync(new recuperar());
+                    await Navigation.PopAsync();
                 }
             }
             catch (Exception ex)
