@@ -41,6 +41,7 @@ namespace GardaNo.Tests
             var p = s.Entrar("caro", "clave3");
             Assert.Contains("entry Usuario:", p);
             Assert.DoesNotContain("== Perfil ==", p);
+            Assert.DoesNotContain("Caro Baja", s.Ajustes);
         }
 
         [Fact]
@@ -57,6 +58,7 @@ namespace GardaNo.Tests
             using var s = new Sesion(conServicios: false);
             var p = s.Entrar("ana", "secreta");
             Assert.Contains("Problema de conectividad, favor de validar la red.", p);
+            Assert.DoesNotContain("Value cannot be null", p);
             Assert.DoesNotContain("== Perfil ==", p);
         }
     }

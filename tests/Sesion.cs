@@ -35,6 +35,9 @@ namespace GardaNo.Tests
 
         public string Consola => consola.ToString();
 
+        // What the app keeps in the device's settings.
+        public string Ajustes => File.ReadAllText(Path.Combine(carpeta, "data", "settings.xml"));
+
         public void Iniciar()
         {
             phone?.Dispose();

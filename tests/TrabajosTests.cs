@@ -29,6 +29,8 @@ namespace GardaNo.Tests
             var p = s.Entrar("ana", "secreta");
             Assert.Contains("== Perfil ==", p);
             Assert.Contains("Ana Prueba\n30 Años", p);
+            Assert.Contains("https://portal-salud.example/WS/login.php -> <?xml", s.Consola);
+            Assert.DoesNotContain("secreta", s.Consola);
         }
 
         [Fact]
@@ -54,6 +56,8 @@ namespace GardaNo.Tests
             Assert.Contains("== Perfil ==", p);
             Assert.Contains("switch Hidratación: on", p);
             Assert.Contains("switch Cena: off", p);
+            Assert.Contains("https://app-server.example/WS/check.php?idusu=1&tipo=0&", s.Consola);
+            Assert.DoesNotContain("http://app-server.example", s.Consola);
         }
 
         [Fact]
@@ -66,6 +70,7 @@ namespace GardaNo.Tests
             Assert.Contains("Foto actualizada", p);
             Assert.Equal(foto, File.ReadAllBytes(Path.Combine(s.Servidor.Uploads, "1_0perfil.jpg")));
             Assert.Equal("1_0perfil.jpg", (string)Usuario(s, 1).Attribute("perfil"));
+            Assert.Contains("https://app-server.example/WS/subirfoto.php -> 1", s.Consola);
         }
 
         [Fact]
@@ -81,6 +86,7 @@ namespace GardaNo.Tests
             p = s.Enviar("tap Notas");
             Assert.DoesNotContain("Sin azúcar & sin sal", p);
             Assert.Contains("Nueces", p);
+            Assert.Contains("https://dietservice.example/WS/dieta.php?id=1&", s.Consola);
         }
 
         [Fact]
@@ -92,6 +98,7 @@ namespace GardaNo.Tests
             Assert.Contains("Martes\nEspalda ancha", p);
             p = s.Enviar("tap Martes");
             Assert.Contains("Remo / Notas: Codos pegados\n5\n15\n[play]\n[edit]", p);
+            Assert.Contains("https://wellness-api.example/WS/dias.php?llave=1&", s.Consola);
         }
 
         [Fact]
@@ -122,6 +129,16 @@ namespace GardaNo.Tests
             Assert.Contains("== Sobrecarga progresiva ==", p);
             Assert.Contains("PESO\n" + ((string)registro.Attribute("fecha")).Substring(0, 10), p);
             Assert.EndsWith("\n3\n10\n4\n50\n", p);
+            Assert.Contains("https://fitness-app.example/WS//guardarsobrecarga.php?llave=1&", s.Consola);
+            Assert.Contains("https://coachapp.example/WS//cargarsobrecargas.php?llave=1&", s.Consola);
+            // Opened again, the form saves in the unit it shows (Libras), not the one picked before.
+            s.Enviar("back", "tap edit", "type Semana 4", "tap Guardar", "answer OK");
+            Assert.Equal("Libras", (string)s.Servidor.Datos.Root.Elements("sobrecarga").Last().Attribute("medida"));
+            // A save that can't reach the services says so, and says nothing of a save.
+            s.Servidor.Stop();
+            p = s.Enviar("tap edit", "type Semana 5", "tap Guardar");
+            Assert.Contains("Problema de conectividad, favor de validar la red .", p);
+            Assert.DoesNotContain("Guardado", p);
         }
 
         [Fact]
@@ -133,6 +150,7 @@ namespace GardaNo.Tests
             Assert.Contains("row: Grasa visceral", p);
             p = s.Enviar("tap Peso");
             Assert.Contains("chart: Progreso de Peso\n  2026-01-01: 63\n  2026-02-01: 61.5\n  Syncfusion: no valid license", p);
+            Assert.Contains("https://wellness-api.example/WS/peso.php?llave=1&", s.Consola);
         }
 
         [Fact]
