@@ -49,7 +49,7 @@ namespace GardaNo
                 int number = random.Next(1, 1000009);
                 string path = "https://dietservice.example/WS/dieta.php?id=" + ajustes.Settings.IdSettings+"&numero="+number.ToString();
                 var html = await httpRequest(path);
-                List<d01> userList = new List<d01>();
+                List<DietaUsuario> userList = new List<DietaUsuario>();
                 userList = procesar2(html);
                 for (int i = 0; i < userList.Count(); i++)
                 {
@@ -605,10 +605,10 @@ namespace GardaNo
             }
         }
 
-        public List<d01> procesar2(String respuesta)
+        public List<DietaUsuario> procesar2(String respuesta)
         {
 
-            List<d01> userList = new List<d01>();
+            List<DietaUsuario> userList = new List<DietaUsuario>();
 
             if (respuesta != "0")
             {
@@ -617,7 +617,7 @@ namespace GardaNo
                 if (doc.Root != null)
                 {
                     userList = doc.Root.Elements("valor")
-                                    .Select(r => new d01
+                                    .Select(r => new DietaUsuario
                                     {
                                         idDieta = (string)r.Element("dieta"),
                                     })

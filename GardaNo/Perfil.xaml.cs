@@ -51,18 +51,18 @@ namespace GardaNo
                     Settings.nombreSettings = datos1.ElementAt(i).nombre;                    
                 }
                 labelnombre.Text = Settings.nombreSettings;
-                string datofoto9 = Settings.perfilSettings;
-                datofoto9 = datofoto9.Replace("http://app-server.example/WS/uploads/http://app-server.example/WS/uploads/", "http://app-server.example/WS/uploads/");
-                datofoto9 = datofoto9.Replace("http://app-server.example/WS/uploads/http://admin.images-host.example/imagenes/", "http://app-server.example/WS/uploads/");
-                datofoto9 = datofoto9.Replace("http://legacy-uploads.example/uploads/", "http://app-server.example/WS/uploads/");
-                datofoto9 = datofoto9.Replace("http://app-server.example/WS/uploads/https://app-server.example/WS/uploads/", "http://app-server.example/WS/uploads/");
+                string datofoto = Settings.perfilSettings;
+                datofoto = datofoto.Replace("http://app-server.example/WS/uploads/http://app-server.example/WS/uploads/", "http://app-server.example/WS/uploads/");
+                datofoto = datofoto.Replace("http://app-server.example/WS/uploads/http://admin.images-host.example/imagenes/", "http://app-server.example/WS/uploads/");
+                datofoto = datofoto.Replace("http://legacy-uploads.example/uploads/", "http://app-server.example/WS/uploads/");
+                datofoto = datofoto.Replace("http://app-server.example/WS/uploads/https://app-server.example/WS/uploads/", "http://app-server.example/WS/uploads/");
 
-                Settings.perfilSettings = datofoto9;
+                Settings.perfilSettings = datofoto;
                 try
                 {
                     circ.Source = new UriImageSource()
                     {
-                        Uri = new Uri(datofoto9),
+                        Uri = new Uri(datofoto),
                         CachingEnabled = false
                     };
                 }
@@ -199,11 +199,11 @@ namespace GardaNo
                     int l = rnd.Next(1, 1000009);
                     string url = "https://app-server.example/WS/recordatorios.php?llave=" + Settings.IdSettings + "&numero=" + l.ToString();
                     var response = await httpRequest(url);
-                    List<Recordatorio> datos45 = new List<Recordatorio>();
-                    datos45 = procesar(response);
-                    for (int id = 0; id < datos45.Count(); id++)
+                    List<Recordatorio> recordatorios = new List<Recordatorio>();
+                    recordatorios = procesar(response);
+                    for (int id = 0; id < recordatorios.Count(); id++)
                     {
-                        if (datos45.ElementAt(id).Tipo == "1")
+                        if (recordatorios.ElementAt(id).Tipo == "1")
                         {
                             var imagen = new Image
                             {
@@ -211,7 +211,7 @@ namespace GardaNo
                             };
                             imagen.Source = new UriImageSource()
                             {
-                                Uri = new Uri(datos45.ElementAt(id).Ruta),
+                                Uri = new Uri(recordatorios.ElementAt(id).Ruta),
                                 CachingEnabled = true,
                                 CacheValidity = new TimeSpan(5, 0, 0, 0)
                             };
@@ -239,7 +239,7 @@ namespace GardaNo
 
                             Label labelrec = new Label()
                             {
-                                Text = datos45.ElementAt(id).Ruta,
+                                Text = recordatorios.ElementAt(id).Ruta,
                                 TextColor = Color.FromHex("#707070"),
                                 HorizontalOptions = LayoutOptions.Center
                             };

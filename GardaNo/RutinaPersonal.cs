@@ -154,64 +154,64 @@ namespace GardaNo
                     url = "https://rutinas.example/WS/rutina.php?llave=" + llave + "&numero=" + valorAleatorio.ToString();
                     String resultado;
                     resultado = await httpRequest(url);
-                    List<Rut> lt_escuelas = new List<Rut>();
-                    lt_escuelas = procesar(resultado);
+                    List<Rut> lt_rutinas = new List<Rut>();
+                    lt_rutinas = procesar(resultado);
 
-                    for (int a = 0; a < lt_escuelas.Count; a++)
+                    for (int a = 0; a < lt_rutinas.Count; a++)
                     {
 
                         Label Nota2 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).notas,
+                            Text = lt_rutinas.ElementAt(a).notas,
                             HorizontalOptions = LayoutOptions.Start,
                           
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold};
                         Label Nota3 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).pecho,
+                            Text = lt_rutinas.ElementAt(a).pecho,
                             HorizontalOptions = LayoutOptions.Start,
                          
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold};
                         Label Nota4 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).espalda,
+                            Text = lt_rutinas.ElementAt(a).espalda,
                             HorizontalOptions = LayoutOptions.Start,
                           
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold};
                         Label Nota5 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).hombros,
+                            Text = lt_rutinas.ElementAt(a).hombros,
                             HorizontalOptions = LayoutOptions.Start,
                             
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold};
                         Label Nota6 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).biceps,
+                            Text = lt_rutinas.ElementAt(a).biceps,
                             HorizontalOptions = LayoutOptions.Start,
                            
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold};
                         Label Nota7 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).triceps,
+                            Text = lt_rutinas.ElementAt(a).triceps,
                             HorizontalOptions = LayoutOptions.Start,
                            
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold};
                         Label Nota8 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).abdomen,
+                            Text = lt_rutinas.ElementAt(a).abdomen,
                             HorizontalOptions = LayoutOptions.Start,
                            
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold};
                         Label Nota9 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).inferior,
+                            Text = lt_rutinas.ElementAt(a).inferior,
                             HorizontalOptions = LayoutOptions.Start,
                            
                             TextColor = Color.FromHex("#ffffff"),
@@ -219,7 +219,7 @@ namespace GardaNo
                         };
                         Label Nota10 = new Label
                         {
-                            Text = lt_escuelas.ElementAt(a).cardio,
+                            Text = lt_rutinas.ElementAt(a).cardio,
                             HorizontalOptions = LayoutOptions.Start,
                             TextColor = Color.FromHex("#ffffff"),
                             FontSize = 16,FontAttributes=FontAttributes.Bold
@@ -851,7 +851,7 @@ namespace GardaNo
         }
         public List<Rut> procesar(String respuesta)
         {
-            List<Rut> lt_escuelas = new List<Rut>();
+            List<Rut> lt_rutinas = new List<Rut>();
 
             if (respuesta != "0")
             {
@@ -859,7 +859,7 @@ namespace GardaNo
                 XDocument doc = XDocument.Parse(respuesta);
                 if (doc.Root != null)
                 {
-                    lt_escuelas = doc.Root.Elements("valor").Select(r => new Rut()
+                    lt_rutinas = doc.Root.Elements("valor").Select(r => new Rut()
                     {
 
 
@@ -876,7 +876,7 @@ namespace GardaNo
                     }).ToList();
                 }
             }
-            return lt_escuelas;
+            return lt_rutinas;
         }
         public async Task<String> httpRequest(string url)
         {

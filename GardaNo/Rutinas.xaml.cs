@@ -12,7 +12,7 @@ namespace GardaNo
             try
             {
                 Title = "RUTINAS";
-                Menu = new MenuListView3();
+                Menu = new RutinasListView();
                 Menu.ItemSelected += (sender, e) => NavigateTo(e.SelectedItem as MenuItem);
                 // Unlike the muscle-group pages, this list is padded and has its own background.
                 var layout1 = new StackLayout { Spacing = 10, Padding = new Thickness(20, 40), VerticalOptions = LayoutOptions.FillAndExpand, BackgroundColor = Color.FromHex("FCFCFC") };

@@ -14,11 +14,11 @@ namespace GardaNo
 {
     public class grasa : ContentPage
     {
-        public   ObservableCollection<ChartDataPoint> HighTemperature;
+        public   ObservableCollection<ChartDataPoint> Puntos;
 
         public grasa()
         {
-            HighTemperature = new ObservableCollection<ChartDataPoint>();
+            Puntos = new ObservableCollection<ChartDataPoint>();
             string llave = Settings.IdSettings;
             /*Recupero fuentes*/
             amaticbold = ((OnPlatform<string>)Application.Current
@@ -47,7 +47,7 @@ namespace GardaNo
 
                 for (int i = 0; i < lista.Count(); i++)
                 {
-                    HighTemperature.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Grasa));
+                    Puntos.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Grasa));
                 }
 
 
@@ -72,7 +72,7 @@ namespace GardaNo
             chart.Series.Add(new ColumnSeries()
             {
                 EnableTooltip = true,
-                ItemsSource = HighTemperature,
+                ItemsSource = Puntos,
                 Label = "Grasa",
                 Color = Color.FromHex("#204779")
             });

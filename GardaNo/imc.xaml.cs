@@ -13,12 +13,12 @@ namespace GardaNo
 {
     public class imc : ContentPage
     {
-        public ObservableCollection<ChartDataPoint> HighTemperature { get; set; }
+        public ObservableCollection<ChartDataPoint> Puntos { get; set; }
         string amaticbold = "";
 
         public imc()
         {
-            HighTemperature = new ObservableCollection<ChartDataPoint>();
+            Puntos = new ObservableCollection<ChartDataPoint>();
             string llave = Settings.IdSettings;
 
             // amaticbold
@@ -46,7 +46,7 @@ namespace GardaNo
 
                 for (int i = 0; i < httpResponseLoad.Count(); i++)
                 {
-                    HighTemperature.Add(new ChartDataPoint(httpResponseLoad.ElementAt(i).Fecha.ToString(), Double.Parse(httpResponseLoad.ElementAt(i).Imc.ToString())));
+                    Puntos.Add(new ChartDataPoint(httpResponseLoad.ElementAt(i).Fecha.ToString(), Double.Parse(httpResponseLoad.ElementAt(i).Imc.ToString())));
                 }
             }
             catch (Exception)
@@ -89,7 +89,7 @@ namespace GardaNo
                     new ColumnSeries()
                     {
                         EnableTooltip = true,
-                        ItemsSource = HighTemperature,
+                        ItemsSource = Puntos,
                         Label = "IMC",
                         Color = Color.FromHex("#204779")
                     });

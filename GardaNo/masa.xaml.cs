@@ -14,11 +14,11 @@ namespace GardaNo
 {
     public class masa : ContentPage
     {
-        public ObservableCollection<ChartDataPoint> HighTemperature;
+        public ObservableCollection<ChartDataPoint> Puntos;
         string amaticbold = "";
         public masa()
         {
-            this.HighTemperature = new ObservableCollection<ChartDataPoint>();
+            this.Puntos = new ObservableCollection<ChartDataPoint>();
             string llave = Settings.IdSettings;
             var amatic = ((OnPlatform<string>)Application.Current.Resources["AmaticSCBold"])
             .Platforms.FirstOrDefault(arg => arg.Platform.FirstOrDefault() == Device.RuntimePlatform).Value;
@@ -39,7 +39,7 @@ namespace GardaNo
                 lista = procesar(response);
                 for (int i = 0; i < lista.Count(); i++)
                 {
-                    this.HighTemperature.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Masa));
+                    this.Puntos.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Masa));
                 }
             }
             catch (Exception exc)
@@ -71,7 +71,7 @@ namespace GardaNo
                     new ColumnSeries()
                 {
                     EnableTooltip = true,
-                    ItemsSource=HighTemperature,
+                    ItemsSource=Puntos,
                     Label="Masa",
             Color=Color.FromHex("#204779")
                     },
@@ -135,19 +135,19 @@ namespace GardaNo
 
         public List<MasaClass> procesar(string respuesta)
         {
-            List<MasaClass> listCarreras = new List<MasaClass>();
+            List<MasaClass> lista = new List<MasaClass>();
             if (respuesta != "0")
             {
                 System.Xml.Linq.XDocument xelement = System.Xml.Linq.XDocument.Parse(respuesta);
                 if (xelement.Root != null)
-                    listCarreras = (from car in xelement.Root.Elements("valor")
-                                    select new MasaClass
-                                    {
-                                        Fecha = (String)car.Element("fecha"),
-                                        Masa = (Double)car.Element("masa"),
-                                    }).ToList();
+                    lista = (from valor in xelement.Root.Elements("valor")
+                             select new MasaClass
+                             {
+                                 Fecha = (String)valor.Element("fecha"),
+                                 Masa = (Double)valor.Element("masa"),
+                             }).ToList();
             }
-            return listCarreras;
+            return lista;
         }
 
         public async Task<string> httpRequest(string url)

@@ -14,11 +14,11 @@ namespace GardaNo
 {
     public class osea : ContentPage
     {
-        public ObservableCollection<ChartDataPoint> HighTemperature;
+        public ObservableCollection<ChartDataPoint> Puntos;
         string amaticbold = "";
         public osea()
         {
-            this.HighTemperature = new ObservableCollection<ChartDataPoint>();
+            this.Puntos = new ObservableCollection<ChartDataPoint>();
             string llave = Settings.IdSettings;
             var amatic = ((OnPlatform<string>)Application.Current.Resources["AmaticSCBold"])
             .Platforms.FirstOrDefault(arg => arg.Platform.FirstOrDefault() == Device.RuntimePlatform).Value;
@@ -39,7 +39,7 @@ namespace GardaNo
                 lista = procesar(response);
                 for (int i = 0; i < lista.Count(); i++)
                 {
-                    this.HighTemperature.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Osea));
+                    this.Puntos.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Osea));
                 }
             }
             catch (Exception)
@@ -67,7 +67,7 @@ namespace GardaNo
 
                 {
                     EnableTooltip = true,
-                   ItemsSource=HighTemperature,
+                   ItemsSource=Puntos,
                     Label="Masa Osea",
                     Color=Color.FromHex("#204779")
 
@@ -132,19 +132,19 @@ namespace GardaNo
 
         public List<oseaClass> procesar(string respuesta)
         {
-            List<oseaClass> listCarreras = new List<oseaClass>();
+            List<oseaClass> lista = new List<oseaClass>();
             if (respuesta != "0")
             {
                 System.Xml.Linq.XDocument xelement = System.Xml.Linq.XDocument.Parse(respuesta);
                 if (xelement.Root != null)
-                    listCarreras = (from car in xelement.Root.Elements("valor")
-                                    select new oseaClass
-                                    {
-                                        Fecha = (String)car.Element("fecha"),
-                                        Osea = (Double)car.Element("osea"),
-                                    }).ToList();
+                    lista = (from valor in xelement.Root.Elements("valor")
+                             select new oseaClass
+                             {
+                                 Fecha = (String)valor.Element("fecha"),
+                                 Osea = (Double)valor.Element("osea"),
+                             }).ToList();
             }
-            return listCarreras;
+            return lista;
         }
 
         public async Task<string> httpRequest(string url)

@@ -15,11 +15,11 @@ namespace GardaNo
 {
     public class peso : ContentPage
     {
-        public ObservableCollection<ChartDataPoint> HighTemperature;
+        public ObservableCollection<ChartDataPoint> Puntos;
         string amaticbold = "";
         public peso()
         {
-            HighTemperature = new ObservableCollection<ChartDataPoint>();
+            Puntos = new ObservableCollection<ChartDataPoint>();
             string llave = Settings.IdSettings;
             object amaticscbold = ((OnPlatform<string>)Application.Current.Resources["AmaticSCBold"]).Platforms.FirstOrDefault(arg => arg.Platform.FirstOrDefault() == Device.RuntimePlatform).Value;
 
@@ -43,7 +43,7 @@ namespace GardaNo
                 for (int i = 0; i < lista.Count(); i++)
                 {
 
-                    HighTemperature.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Peso));
+                    Puntos.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Peso));
                 }
 
 
@@ -76,7 +76,7 @@ namespace GardaNo
             chart.Series.Add(new ColumnSeries()
             {
                 EnableTooltip = true,
-                ItemsSource = HighTemperature,
+                ItemsSource = Puntos,
                 Label = "Peso",
                 Color = Color.FromHex("#204779"),
 

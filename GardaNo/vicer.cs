@@ -13,13 +13,13 @@ namespace GardaNo
 {
 	public class vicer : ContentPage
 	{
-		public ObservableCollection<ChartDataPoint> HighTemperature;
+		public ObservableCollection<ChartDataPoint> Puntos;
 		string amaticbold = "";
 		public vicer()
 		{
 			// Filled here so the chart series can bind to the same collection later; points are
 			// added after the request returns.
-			HighTemperature = new ObservableCollection<ChartDataPoint>();
+			Puntos = new ObservableCollection<ChartDataPoint>();
 			var idUser = Settings.IdSettings;
 			// Resolves the AmaticSCBold resource for the current platform. If the resource or a
 			// matching platform entry is absent, the lookup yields null and the constructor
@@ -46,7 +46,7 @@ namespace GardaNo
 				// order.
 				for (int i = 0; i < dataload.Count(); i++)
 				{
-					HighTemperature.Add(new ChartDataPoint(dataload.ElementAt(i).Fecha, dataload.ElementAt(i).Vicer));
+					Puntos.Add(new ChartDataPoint(dataload.ElementAt(i).Fecha, dataload.ElementAt(i).Vicer));
 				}
 			}
 			catch (Exception ex)
@@ -73,7 +73,7 @@ namespace GardaNo
 			chart.Series.Add(new ColumnSeries()
 			{
 				EnableTooltip = true,
-				ItemsSource = HighTemperature,
+				ItemsSource = Puntos,
 				Label = "Grasa Vicer",
 				Color=Color.FromHex("#204779")
 			});

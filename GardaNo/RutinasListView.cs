@@ -7,9 +7,9 @@ namespace GardaNo
     /// <summary>
     /// List of the muscle-group routine pages, shown with MenuCell like the other lists.
     /// </summary>
-    public class MenuListView3 : ListView
+    public class RutinasListView : ListView
     {
-        public MenuListView3()
+        public RutinasListView()
         {
             List<MenuItem> Lista = new List<MenuItem>
             {

@@ -3,7 +3,7 @@ namespace GardaNo
     /// <summary>
     /// Carries only a diet identifier, held as a string.
     /// </summary>
-    public class d01
+    public class DietaUsuario
     {
         public string idDieta { get; set; }
     }
