@@ -76,22 +76,22 @@ namespace GardaNo
             // and the icon glyphs will not render as icons.
             string FontAwesomeRe = "";
 
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 FontAwesomeRe = "FontAwesome5Free-Regular";
             }
-            else if (Device.RuntimePlatform == "Android")
+            else if (Device.RuntimePlatform == Device.Android)
             {
                 FontAwesomeRe = "fa-regular-400.ttf#Font Awesome 5 Free Regular";
             }
 
             string FontAwesomeSo = "";
 
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 FontAwesomeSo = "FontAwesome5Free-Solid";
             }
-            else if (Device.RuntimePlatform == "Android")
+            else if (Device.RuntimePlatform == Device.Android)
             {
                 FontAwesomeSo = "fa-solid-900.ttf#Font Awesome 5 Free Solid";
             }
