@@ -21,9 +21,8 @@ namespace GardaNo
                 stackLayout.Children.Add(Menu);
                 Content = stackLayout;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var mes = ex.Message;
             }
             
         }
@@ -47,9 +46,8 @@ namespace GardaNo
                 Page displayPage = (Page)Activator.CreateInstance(menu.TargetType);
                 await Navigation.PushAsync(displayPage);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var mes = ex.Message;
             }
             
         }

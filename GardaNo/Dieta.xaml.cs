@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ajustes = GardaNo;
 
 namespace GardaNo
 {
@@ -26,10 +25,10 @@ namespace GardaNo
         {
             InitializeComponent();
             this.Title = "Dieta";
-            labelnombre.Text = ajustes.Settings.nombreSettings;
-            labeledad.Text = ajustes.Settings.edadSettings + " Años";
+            labelnombre.Text = Settings.nombreSettings;
+            labeledad.Text = Settings.edadSettings + " Años";
             amaticbold = ((OnPlatform<string>)Application.Current.Resources["AmaticSCBold"]).Platforms.FirstOrDefault(arg => arg.Platform.FirstOrDefault() == Device.RuntimePlatform).Value.ToString();
-            string fotoPerfil = ajustes.Settings.perfilSettings.Replace("http://legacy-uploads.example/uploads/", "http://dietservice.example/WS/uploads/");
+            string fotoPerfil = Settings.perfilSettings.Replace("http://legacy-uploads.example/uploads/", "http://dietservice.example/WS/uploads/");
             circ.Source = new UriImageSource
             {
                 Uri = new Uri(fotoPerfil),
@@ -47,21 +46,19 @@ namespace GardaNo
             {
                 Random random = new Random();
                 int number = random.Next(1, 1000009);
-                string path = "https://dietservice.example/WS/dieta.php?id=" + ajustes.Settings.IdSettings+"&numero="+number.ToString();
+                string path = "https://dietservice.example/WS/dieta.php?id=" + Settings.IdSettings+"&numero="+number.ToString();
                 var html = await httpRequest(path);
-                List<DietaUsuario> userList = new List<DietaUsuario>();
-                userList = procesar2(html);
+                List<DietaUsuario> userList = procesar2(html);
                 for (int i = 0; i < userList.Count(); i++)
                 {
-                    ajustes.Settings.dietaSettings = userList.ElementAt(i).idDieta;
+                    Settings.dietaSettings = userList.ElementAt(i).idDieta;
                 }
-                string nombre = ajustes.Settings.nombreSettings;
-                dieta1 = ajustes.Settings.dietaSettings;
+                string nombre = Settings.nombreSettings;
+                dieta1 = Settings.dietaSettings;
                 consultar(dieta1, nombre);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var error = ex.Message;
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
 
@@ -69,8 +66,8 @@ namespace GardaNo
 
         public async void consultar(string llave, string nombre)
         {
-            string usuario = ajustes.Settings.nombreSettings;
-            string imagen = ajustes.Settings.perfilSettings;
+            string usuario = Settings.nombreSettings;
+            string imagen = Settings.perfilSettings;
             flecha = new Image() { WidthRequest = 20, HorizontalOptions = LayoutOptions.EndAndExpand, Source = ImageSource.FromFile("expand.png") };
             flecha2 = new Image() { WidthRequest = 20, Source = ImageSource.FromFile("expand.png") };
             flecha3 = new Image() { WidthRequest = 20, HorizontalOptions = LayoutOptions.EndAndExpand, Source = ImageSource.FromFile("expand.png") };
@@ -91,8 +88,7 @@ namespace GardaNo
                     int number = random.Next(0, 10000);
                     string path = "http://dietservice.example/WS/dietas.php?llave=" + llave+"&cache="+number;
                     var html = await httpRequest(path);
-                    List<Dietas> userList = new List<Dietas>();
-                    userList = procesar(html);
+                    List<Dietas> userList = procesar(html);
                     for (int i = 0; i < userList.Count(); i++)
                     {
                         //Categoria

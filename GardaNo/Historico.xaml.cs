@@ -103,8 +103,7 @@ namespace GardaNo
                 var number = new Random().Next(1, 1000009);
 
                 string respuesta = await httpRequest($"https://coachapp.example/WS//cargarsobrecargas.php?llave={Settings.IdSettings}&ejercicio={ejercicio}&number={number}");
-                List<SobrecargasClass> lejercicio = new List<SobrecargasClass>();
-                lejercicio = procesar2(respuesta);
+                List<SobrecargasClass> lejercicio = procesar2(respuesta);
                 foreach (var ver in lejercicio)
                 {
                     var fecha = ver.fecha;

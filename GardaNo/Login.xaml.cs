@@ -56,9 +56,7 @@ namespace GardaNo
                 string output2 = await httpRequest(_url, "usu="+strusu+"&pass="+strpass);
 
 
-                List<Usuario> listSource = new List<Usuario>();
-
-                listSource = procesar2(output2);
+                List<Usuario> listSource = procesar2(output2);
 
                 for (int i = 0; i < listSource.Count(); i++)
                 {

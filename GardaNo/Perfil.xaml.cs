@@ -37,8 +37,7 @@ namespace GardaNo
 
                 var response = await httpRequest(url);
 
-                List<Usuario> datos1 = new List<Usuario>();
-                datos1 = procesar2(response);
+                List<Usuario> datos1 = procesar2(response);
                 for (int i = 0; i < datos1.Count(); i++)
                 {
                     if (datos1.ElementAt(i).st == "0")
@@ -66,14 +65,12 @@ namespace GardaNo
                         CachingEnabled = false
                     };
                 }
-                catch (Exception e3)
+                catch (Exception)
                 {
-                    string error3 = e3.Message;
                 }       
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string a = e.Message;
                 await Navigation.PushAsync(new Cerrar());
             }
         }
@@ -199,8 +196,7 @@ namespace GardaNo
                     int l = rnd.Next(1, 1000009);
                     string url = "https://app-server.example/WS/recordatorios.php?llave=" + Settings.IdSettings + "&numero=" + l.ToString();
                     var response = await httpRequest(url);
-                    List<Recordatorio> recordatorios = new List<Recordatorio>();
-                    recordatorios = procesar(response);
+                    List<Recordatorio> recordatorios = procesar(response);
                     for (int id = 0; id < recordatorios.Count(); id++)
                     {
                         if (recordatorios.ElementAt(id).Tipo == "1")
@@ -469,9 +465,8 @@ namespace GardaNo
                     file.Dispose();
                 }
             }
-            catch (Exception e) 
+            catch (Exception)
             {
-                string v1 = e.Message;
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
         }
@@ -490,9 +485,8 @@ namespace GardaNo
                     await DisplayAlert("Carga exitosa", "Foto actualizada", "OK");
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string error = e.Message;
                 await DisplayAlert("Ayuda", "Surgió un problema para cargar la foto, se recomienda revisar la conexión a internet y el tamaño de la foto que no exceda de un 1Mb.", "OK");
             }
         }

@@ -75,7 +75,7 @@ namespace GardaNo
                     video1.HeightRequest = alto;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }

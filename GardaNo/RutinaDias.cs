@@ -70,7 +70,6 @@ namespace GardaNo
                     FontSize = 30
                 });
 
-                StackLayout stack1 = stack;
                
                 try
                 {
@@ -81,17 +80,15 @@ namespace GardaNo
 
                     string response1 = await httpRequest(url1);
 
-                    List<Dias> dias = new List<Dias>();
+                    List<Dias> dias = procesar(response1);
 
-                    dias = procesar(response1);
-
-                    for (var i = 0; i < (from itm in dias select itm).Count(); i++)
+                    for (var i = 0; i < dias.Count(); i++)
                     {
         
                         StackLayout stackpadre = new StackLayout
                         {
                             HorizontalOptions = LayoutOptions.FillAndExpand,
-                            ClassId = (from itm in dias select itm).ElementAt(i).id,
+                            ClassId = dias.ElementAt(i).id,
                             Orientation = StackOrientation.Horizontal
                         };
 
@@ -102,7 +99,7 @@ namespace GardaNo
                             TextColor = Color.White,
                             FontSize = 22,
                             FontFamily = amaticbold,
-                            Text = (from itm in dias select itm).ElementAt(i).dia,
+                            Text = dias.ElementAt(i).dia,
                             HeightRequest = 30,
                             HorizontalOptions = LayoutOptions.Start,
                             VerticalTextAlignment = TextAlignment.Center,
@@ -116,7 +113,7 @@ namespace GardaNo
                             Children = {
                                 new Label {
                                     TextColor = Color.Black,
-                                    Text = (from itm in dias select itm).ElementAt(i).titulo,
+                                    Text = dias.ElementAt(i).titulo,
                                     FontSize = 22,
                                     FontFamily = amaticbold,
                                     HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -133,13 +130,12 @@ namespace GardaNo
 
 
                       
-                        var stackdia = stackpadre;
-                        stackdia.GestureRecognizers.Add(new TapGestureRecognizer((view) => 
+                        stackpadre.GestureRecognizers.Add(new TapGestureRecognizer((view) => 
                         {
-                            diaclicked(stackdia.ClassId);
+                            diaclicked(stackpadre.ClassId);
                         }));
 
-                        stack1.Children.Add(stackdia);
+                        stack.Children.Add(stackpadre);
 
 
                     }
@@ -153,7 +149,7 @@ namespace GardaNo
                 Content = new ScrollView
                 {
                     BackgroundColor = Color.FromHex("FCFCFC"),
-                    Content = stack1
+                    Content = stack
                 };
 
             }

@@ -108,8 +108,7 @@ namespace GardaNo
                     string urlpr = string.Format("http://wellness-coach.example/WS//dia.php?llave={0}&numero={1}", dia, s);
                     string usuario_json_pr = await httpRequest(urlpr);
 
-                    List<Dias> lista_pr = new List<Dias>();
-                    lista_pr = procesar2(usuario_json_pr);
+                    List<Dias> lista_pr = procesar2(usuario_json_pr);
                     // Each day record adds a title banner followed by a column header row. An
                     // empty list adds neither.
                     for (int i = 0; i < lista_pr.Count(); i++)
@@ -198,8 +197,7 @@ namespace GardaNo
 
                     string usuario_json_pro = await httpRequest(urlpro);
 
-                    List<EjerciciosClass> lista_pro = new List<EjerciciosClass>();
-                    lista_pro = procesar(usuario_json_pro);
+                    List<EjerciciosClass> lista_pro = procesar(usuario_json_pro);
 
                     var idx = "";
                     for (int i = 0; i < lista_pro.Count(); i++)

@@ -98,8 +98,7 @@ namespace GardaNo
                     int numrandom = random.Next(1, 1000009);
                     string url3 = string.Format("http://fitness-app.example/WS//dia.php?llave={0}&numero={1}", WebUtility.UrlEncode(dia), numrandom);
                     var httprequest3 = await httpRequest(url3);
-                    var diasdescargados = new List<Dias>();
-                    diasdescargados = procesar2(httprequest3);
+                    var diasdescargados = procesar2(httprequest3);
                     for (int i = 0; i < diasdescargados.Count(); i++)
                     {
                         string titulo = diasdescargados.ElementAt(i).titulo;
@@ -138,8 +137,7 @@ namespace GardaNo
                     int numrandom = random.Next(1, 1000009);
                     string url2 = string.Format("http://fitness-app.example/WS//Ejercicios.php?dia={0}&numero={1}", WebUtility.UrlEncode(dia), numrandom.ToString());
                     var httprequest3 = await httpRequest(url2);
-                    var ejerciciosdescargados = new List<EjerciciosClass>();
-                    ejerciciosdescargados = procesar(httprequest3);
+                    var ejerciciosdescargados = procesar(httprequest3);
                     string categoria = "";
                     for (int i = 0; i < ejerciciosdescargados.Count(); i++)
                     {
@@ -182,7 +180,7 @@ namespace GardaNo
                             HasShadow = false,
                             Padding = 4,
                             BackgroundColor = Color.FromHex("#204779"),
-                            CornerRadius = (float)7,
+                            CornerRadius = 7,
                             WidthRequest = 30,
                             MinimumWidthRequest = 30,
                             VerticalOptions = LayoutOptions.Center,
@@ -229,7 +227,7 @@ namespace GardaNo
                             HasShadow = false,
                             Padding = 4,
                             BackgroundColor = Color.FromHex("#204779"),
-                            CornerRadius = (float)7,
+                            CornerRadius = 7,
                             WidthRequest = 30,
                             MinimumWidthRequest = 30,
                             VerticalOptions = LayoutOptions.Center,
@@ -354,9 +352,8 @@ namespace GardaNo
 
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var mensajeerror = ex.Message;
                     DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
                 }
 
@@ -382,9 +379,9 @@ namespace GardaNo
                 int numrandom = random.Next(1, 1000009);
                 string url = string.Format("http://fitness-app.example/WS/vimeo.php?vimeo={0}", WebUtility.UrlEncode(videostring));
                 var httprequest = await httpRequest(url);
-                var urlvideo = httprequest.Split('|')[0].ToString();
-                var anchoxf = httprequest.Split('|')[1].ToString();
-                var largoxf = httprequest.Split('|')[2].ToString();
+                var urlvideo = httprequest.Split('|')[0];
+                var anchoxf = httprequest.Split('|')[1];
+                var largoxf = httprequest.Split('|')[2];
                 Settings.VideoSettings = urlvideo;
                 await Navigation.PushAsync(new Reproductor(urlvideo, int.Parse(anchoxf), int.Parse(largoxf)));
             }

@@ -154,8 +154,7 @@ namespace GardaNo
                     url = "https://rutinas.example/WS/rutina.php?llave=" + llave + "&numero=" + valorAleatorio.ToString();
                     String resultado;
                     resultado = await httpRequest(url);
-                    List<Rut> lt_rutinas = new List<Rut>();
-                    lt_rutinas = procesar(resultado);
+                    List<Rut> lt_rutinas = procesar(resultado);
 
                     for (int a = 0; a < lt_rutinas.Count; a++)
                     {
@@ -577,7 +576,7 @@ namespace GardaNo
 
                     }
                 }
-                catch (Exception abc)
+                catch (Exception)
                 {
                     DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -614,7 +613,7 @@ namespace GardaNo
                 
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -642,7 +641,7 @@ namespace GardaNo
                 
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -671,7 +670,7 @@ namespace GardaNo
                 
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -699,7 +698,7 @@ namespace GardaNo
                
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -728,7 +727,7 @@ namespace GardaNo
                 
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -756,7 +755,7 @@ namespace GardaNo
                
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -785,7 +784,7 @@ namespace GardaNo
                
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -814,7 +813,7 @@ namespace GardaNo
                
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 
@@ -842,7 +841,7 @@ namespace GardaNo
                 
 
             }
-            catch (Exception abc)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 

@@ -21,9 +21,8 @@ namespace GardaNo
                 Content = layout1;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var mes = ex.Message;
             }
         }
 
@@ -43,9 +42,8 @@ namespace GardaNo
                 Page displayPage = (Page)Activator.CreateInstance(menu.TargetType);
                 await Navigation.PushAsync(displayPage);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var mes = ex.Message;
             }
             
         }

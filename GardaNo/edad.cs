@@ -42,8 +42,7 @@ namespace GardaNo
                 //OBTENEMOS LA RESPUESTA
                 string respuesta = await httpRequest(url);
                 //PROCESAMOS LA RESPUESTA
-                List<edadClass> lista = new List<edadClass>();
-                lista = procesar(respuesta);
+                List<edadClass> lista = procesar(respuesta);
 
                 for (int i = 0; i < lista.Count(); i++)
                 {

@@ -40,13 +40,11 @@ namespace GardaNo
 
                 var url = string.Format("https://clinic.example/WS/imc.php?llave={0}&numero={1}",llave,semilla.ToString());
                 var respuesta = await httpRequest(url);
-                List<IMC> httpResponseLoad = new List<IMC>();
-
-                httpResponseLoad = procesar(respuesta);
+                List<IMC> httpResponseLoad = procesar(respuesta);
 
                 for (int i = 0; i < httpResponseLoad.Count(); i++)
                 {
-                    Puntos.Add(new ChartDataPoint(httpResponseLoad.ElementAt(i).Fecha.ToString(), Double.Parse(httpResponseLoad.ElementAt(i).Imc.ToString())));
+                    Puntos.Add(new ChartDataPoint(httpResponseLoad.ElementAt(i).Fecha.ToString(), httpResponseLoad.ElementAt(i).Imc));
                 }
             }
             catch (Exception)

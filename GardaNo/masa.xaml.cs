@@ -35,16 +35,14 @@ namespace GardaNo
                             "llave=" + llave +
                             "&numero=" + randomnumber.ToString();
                 string response = await httpRequest(url);
-                List<MasaClass> lista = new List<MasaClass>();
-                lista = procesar(response);
+                List<MasaClass> lista = procesar(response);
                 for (int i = 0; i < lista.Count(); i++)
                 {
                     this.Puntos.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Masa));
                 }
             }
-            catch (Exception exc)
+            catch (Exception)
             {
-                var error = exc.Message;
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }
             SfChart chart = new SfChart()

@@ -35,8 +35,7 @@ namespace GardaNo
                             "llave=" + llave +
                             "&numero=" + randomnumber.ToString();
                 string response = await httpRequest(url);
-                List<oseaClass> lista = new List<oseaClass>();
-                lista = procesar(response);
+                List<oseaClass> lista = procesar(response);
                 for (int i = 0; i < lista.Count(); i++)
                 {
                     this.Puntos.Add(new ChartDataPoint(lista.ElementAt(i).Fecha, lista.ElementAt(i).Osea));

@@ -37,8 +37,7 @@ namespace GardaNo
                 string fin = x.ToString();
                 string url = "https://wellness-api.example/WS/peso.php?llave=" + llave + "&numero=" + fin;
                 string datos = await httpRequest(url);
-                List<PesoClass> lista = new List<PesoClass>();
-                lista = procesar(datos);
+                List<PesoClass> lista = procesar(datos);
 
                 for (int i = 0; i < lista.Count(); i++)
                 {
@@ -48,7 +47,7 @@ namespace GardaNo
 
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
             }

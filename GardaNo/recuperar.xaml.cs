@@ -101,7 +101,7 @@ namespace GardaNo
                 Content = scroll;
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
         }
@@ -123,9 +123,9 @@ namespace GardaNo
         {
 
             try { 
-            string correo = mail.Text.ToString();
+            string correo = mail.Text;
 
-                string url = "http://wellness-api.example/WS/contra.php?mail=" + Uri.EscapeDataString(correo) + "";
+                string url = "http://wellness-api.example/WS/contra.php?mail=" + Uri.EscapeDataString(correo);
                 string datos = await httpRequest(url);
             if (datos == "0")
             {
@@ -136,7 +136,7 @@ namespace GardaNo
                     await Navigation.PopAsync();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red y correo ingresados.", "OK");    
             }

@@ -40,8 +40,7 @@ namespace GardaNo
 			{
 				var url = $"https://service.example/vicer.php?llave={llave}";
 				var resultado = await httpRequest(url);
-				List<vicerClass> dataload = new List<vicerClass>();
-				dataload = procesar(resultado);
+				List<vicerClass> dataload = procesar(resultado);
 				// Points are added in server order, and the category axis shows them in that
 				// order.
 				for (int i = 0; i < dataload.Count(); i++)
@@ -49,7 +48,7 @@ namespace GardaNo
 					Puntos.Add(new ChartDataPoint(dataload.ElementAt(i).Fecha, dataload.ElementAt(i).Vicer));
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				await DisplayAlert("Ayuda", "Problema de conectividad, favor de validar la red .", "OK");
 			}
