@@ -13,7 +13,7 @@ namespace GardaNo
 
             Add(new MenuItem
             {
-                Icon = (ImageSource)ImageSource.FromFile("m10.png"),
+                Icon = ImageSource.FromFile("m10.png"),
                 Titulo = "Trote",
                 TargetType = typeof(Detalles)
             });
