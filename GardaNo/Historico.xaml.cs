@@ -117,26 +117,26 @@ namespace GardaNo
                     stackejer.HorizontalOptions = LayoutOptions.FillAndExpand;
                     stackejer.Spacing = 0;
 
-                    Label nounifejer = new Label();
-                    nounifejer.FontSize = 13;
-                    nounifejer.HorizontalTextAlignment = TextAlignment.Center;
-                    nounifejer.VerticalTextAlignment = TextAlignment.Center;
-                    nounifejer.TextColor = Color.Black;
-                    nounifejer.Text = fecha.Split(' ')[0];
-                    nounifejer.HorizontalOptions = LayoutOptions.FillAndExpand;
-                    nounifejer.BackgroundColor = Color.FromHex("#f7f7f7");
-                    stackejer.Children.Add(nounifejer);
+                    Label fechaejer = new Label();
+                    fechaejer.FontSize = 13;
+                    fechaejer.HorizontalTextAlignment = TextAlignment.Center;
+                    fechaejer.VerticalTextAlignment = TextAlignment.Center;
+                    fechaejer.TextColor = Color.Black;
+                    fechaejer.Text = fecha.Split(' ')[0];
+                    fechaejer.HorizontalOptions = LayoutOptions.FillAndExpand;
+                    fechaejer.BackgroundColor = Color.FromHex("#f7f7f7");
+                    stackejer.Children.Add(fechaejer);
 
-                    BoxView lineanounifejer = new BoxView { VerticalOptions = LayoutOptions.FillAndExpand, WidthRequest = 1, BackgroundColor = Color.FromHex("#444444") };
-                    stackejer.Children.Add(lineanounifejer);
+                    BoxView lineafechaejer = new BoxView { VerticalOptions = LayoutOptions.FillAndExpand, WidthRequest = 1, BackgroundColor = Color.FromHex("#444444") };
+                    stackejer.Children.Add(lineafechaejer);
 
-                    Label ulejer = new Label { FontSize = 13, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, Text = semana };
-                    ulejer.MinimumWidthRequest = 80;
-                    ulejer.WidthRequest = 80;
-                    stackejer.Children.Add(ulejer);
+                    Label semanaejer = new Label { FontSize = 13, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, Text = semana };
+                    semanaejer.MinimumWidthRequest = 80;
+                    semanaejer.WidthRequest = 80;
+                    stackejer.Children.Add(semanaejer);
 
-                    BoxView lineaulejer = new BoxView { VerticalOptions = LayoutOptions.FillAndExpand, WidthRequest = 1, BackgroundColor = Color.FromHex("#444444") };
-                    stackejer.Children.Add(lineaulejer);
+                    BoxView lineasemanaejer = new BoxView { VerticalOptions = LayoutOptions.FillAndExpand, WidthRequest = 1, BackgroundColor = Color.FromHex("#444444") };
+                    stackejer.Children.Add(lineasemanaejer);
 
                     Label cantidadrepejer = new Label { FontSize = 13, HorizontalTextAlignment = TextAlignment.Center, VerticalTextAlignment = TextAlignment.Center, TextColor = Color.Black, Text = repeticiones };
                     cantidadrepejer.MinimumWidthRequest = 50;

@@ -106,9 +106,9 @@ namespace GardaNo
                     // earlier response.
                     int s = random.Next(1, 1000009);
                     string urlpr = string.Format("http://wellness-coach.example/WS//dia.php?llave={0}&numero={1}", dia, s);
-                    string usuario_json_pr = await httpRequest(urlpr);
+                    string respuesta_pr = await httpRequest(urlpr);
 
-                    List<Dias> lista_pr = procesar2(usuario_json_pr);
+                    List<Dias> lista_pr = procesar2(respuesta_pr);
                     // Each day record adds a title banner followed by a column header row. An
                     // empty list adds neither.
                     for (int i = 0; i < lista_pr.Count(); i++)
@@ -195,9 +195,9 @@ namespace GardaNo
                     int s = random.Next(1, 1000009);
                     string urlpro = string.Format("http://wellness-coach.example/WS//Ejercicios.php?dia={0}&numero={1}",dia, s.ToString());
 
-                    string usuario_json_pro = await httpRequest(urlpro);
+                    string respuesta_pro = await httpRequest(urlpro);
 
-                    List<EjerciciosClass> lista_pro = procesar(usuario_json_pro);
+                    List<EjerciciosClass> lista_pro = procesar(respuesta_pro);
 
                     var idx = "";
                     for (int i = 0; i < lista_pro.Count(); i++)
