@@ -199,15 +199,15 @@ namespace GardaNo
 
                     List<EjerciciosClass> lista_pro = procesar(respuesta_pro);
 
-                    var idx = "";
+                    var categoria = "";
                     for (int i = 0; i < lista_pro.Count(); i++)
                     {
 
-                        // idx follows the category of the current record. It changes only when
+                        // categoria follows the category of the current record. It changes only when
                         // consecutive records switch category.
-                        if (idx != lista_pro.ElementAt(i).categoria)
+                        if (categoria != lista_pro.ElementAt(i).categoria)
                         {
-                            idx = lista_pro.ElementAt(i).categoria;
+                            categoria = lista_pro.ElementAt(i).categoria;
                         }
 
 

@@ -31,7 +31,7 @@ namespace GardaNo
         Image flecha7;
         Image flecha8;
         Image flecha9;
-        String dieta1 = "";
+        String idusuario = "";
 
         public RutinaPersonal()
         {
@@ -41,13 +41,12 @@ namespace GardaNo
         }
         public async void consultar2()
         {
-            dieta1 = Settings.IdSettings;
-           consultar(dieta1);
+            idusuario = Settings.IdSettings;
+           consultar(idusuario);
         }
         public async void consultar(String llave)
         {
            
-            String id1 = Settings.nombreSettings;
             String perfil1 = Settings.perfilSettings;
             flecha = new Image
             {
@@ -123,7 +122,7 @@ namespace GardaNo
                 }
             };
 
-            StackLayout p3 = new StackLayout
+            StackLayout stack1 = new StackLayout
             {
                 Padding = new Thickness(0, 30, 0, 0),
                 BackgroundColor = Color.Transparent,
@@ -135,7 +134,6 @@ namespace GardaNo
 
                 }
             };
-            StackLayout stack1 = p3;
 
 
             if (llave == "0")
@@ -147,13 +145,11 @@ namespace GardaNo
             {
                 try
                 {
-                    string url;
                     Random aleatorio = new Random();
                     int valorAleatorio = aleatorio.Next(1, 1000009);
 
-                    url = "https://rutinas.example/WS/rutina.php?llave=" + llave + "&numero=" + valorAleatorio.ToString();
-                    String resultado;
-                    resultado = await httpRequest(url);
+                    string url = "https://rutinas.example/WS/rutina.php?llave=" + llave + "&numero=" + valorAleatorio.ToString();
+                    String resultado = await httpRequest(url);
                     List<Rut> lt_rutinas = procesar(resultado);
 
                     for (int a = 0; a < lt_rutinas.Count; a++)

@@ -60,12 +60,12 @@ namespace GardaNo
             chart.VerticalOptions = LayoutOptions.FillAndExpand;
 
             //Initializing Primary Axis
-            CategoryAxis profitMasrginAxis = new CategoryAxis() { Title = new ChartAxisTitle() { Text = "fecha", TextColor = Color.White } };
-            chart.PrimaryAxis = profitMasrginAxis;
+            CategoryAxis primaryAxis = new CategoryAxis() { Title = new ChartAxisTitle() { Text = "fecha", TextColor = Color.White } };
+            chart.PrimaryAxis = primaryAxis;
 
             //Initializing Secondary Axis
-            NumericalAxis profitAxis = new NumericalAxis() { Title = new ChartAxisTitle() { Text = "Grasa", TextColor = Color.White }, Maximum = 60, Minimum = 10 };
-            chart.SecondaryAxis = profitAxis;
+            NumericalAxis secondaryAxis = new NumericalAxis() { Title = new ChartAxisTitle() { Text = "Grasa", TextColor = Color.White }, Maximum = 60, Minimum = 10 };
+            chart.SecondaryAxis = secondaryAxis;
 
             //Initializing column series.
             chart.Series.Add(new ColumnSeries()

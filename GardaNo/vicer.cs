@@ -147,14 +147,9 @@ namespace GardaNo
 
 					datos = root.Elements("valor").Select(r => new vicerClass
 					{
-						Fecha = ((string)r.Element("fecha")),
-						
-						
-							
-							Vicer = (((double)r.Element("vicer"))),
-						
-					}
-										).ToList();
+						Fecha = (string)r.Element("fecha"),
+						Vicer = (double)r.Element("vicer"),
+					}).ToList();
 				}
 			}
 			return datos;
