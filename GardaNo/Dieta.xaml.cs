@@ -66,8 +66,6 @@ namespace GardaNo
 
         public async void consultar(string llave, string nombre)
         {
-            string usuario = Settings.nombreSettings;
-            string imagen = Settings.perfilSettings;
             flecha = new Image() { WidthRequest = 20, HorizontalOptions = LayoutOptions.EndAndExpand, Source = ImageSource.FromFile("expand.png") };
             flecha2 = new Image() { WidthRequest = 20, Source = ImageSource.FromFile("expand.png") };
             flecha3 = new Image() { WidthRequest = 20, HorizontalOptions = LayoutOptions.EndAndExpand, Source = ImageSource.FromFile("expand.png") };

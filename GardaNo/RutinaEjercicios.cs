@@ -23,7 +23,6 @@ namespace GardaNo
             // resource. If no entry matches Device.RuntimePlatform, FirstOrDefault yields null and
             // the constructor throws.
             amaticbold = ((OnPlatform<string>)Application.Current.Resources["AmaticSCBold"]).Platforms.FirstOrDefault(arg => arg.Platform.FirstOrDefault() == Device.RuntimePlatform).Value.ToString();
-            string user = Settings.IdSettings;
             // consultar is async void, so the constructor returns before any data arrives. The
             // page stays empty until consultar assigns Content.
             consultar(dia);

@@ -28,7 +28,6 @@ namespace GardaNo
             var amaticregularser = amaticregularserr.Platforms.FirstOrDefault(arg => arg.Platform.FirstOrDefault() == Device.RuntimePlatform).Value;
             amaticbold = amaticboldser.ToString();
             amaticregular = amaticregularser.ToString();
-            string id = Settings.IdSettings;
             consultar(dia);
 
         }
@@ -101,7 +100,6 @@ namespace GardaNo
                     var diasdescargados = procesar2(httprequest3);
                     for (int i = 0; i < diasdescargados.Count(); i++)
                     {
-                        string titulo = diasdescargados.ElementAt(i).titulo;
                         stack1.Children.Add(new Label { HorizontalTextAlignment = TextAlignment.Center, Text = diasdescargados.ElementAt(i).titulo, TextColor = Color.White, BackgroundColor = Color.FromHex("#204779"), FontFamily = amaticbold, HorizontalOptions = LayoutOptions.FillAndExpand, FontSize = 30, MinimumHeightRequest = 80, HeightRequest = 80, VerticalTextAlignment = TextAlignment.Center });
                         stack1.Children.Add(new Frame
                         {
@@ -375,8 +373,6 @@ namespace GardaNo
         {
             try
             {
-                Random random = new Random();
-                int numrandom = random.Next(1, 1000009);
                 string url = string.Format("http://fitness-app.example/WS/vimeo.php?vimeo={0}", WebUtility.UrlEncode(videostring));
                 var httprequest = await httpRequest(url);
                 var urlvideo = httprequest.Split('|')[0];
