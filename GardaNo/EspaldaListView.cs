@@ -13,9 +13,7 @@ namespace GardaNo
         public EspaldaListView()
         {
 
-            List<MenuItem> Lista;
-
-            Lista = new EspaldaListData();
+            List<MenuItem> Lista = new EspaldaListData();
 
             ItemsSource = Lista;
             VerticalOptions = LayoutOptions.FillAndExpand;

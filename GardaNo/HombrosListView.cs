@@ -13,9 +13,7 @@ namespace GardaNo
         public HombrosListView()
         {
 
-            List<MenuItem> Lista;
-
-            Lista = new HombrosListData();
+            List<MenuItem> Lista = new HombrosListData();
 
             ItemsSource = Lista;
             VerticalOptions = LayoutOptions.FillAndExpand;

@@ -13,9 +13,7 @@ namespace GardaNo
         public ParteListView()
         {
 
-            List<MenuItem> Lista;
-
-            Lista = new ParteListData();
+            List<MenuItem> Lista = new ParteListData();
 
             ItemsSource = Lista;
             VerticalOptions = LayoutOptions.FillAndExpand;

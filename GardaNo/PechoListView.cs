@@ -13,9 +13,7 @@ namespace GardaNo
         public PechoListView()
         {
 
-            List<MenuItem> Lista;
-
-            Lista = new PechoListData();
+            List<MenuItem> Lista = new PechoListData();
 
             ItemsSource = Lista;
             VerticalOptions = LayoutOptions.FillAndExpand;

@@ -13,9 +13,7 @@ namespace GardaNo
         public TricepsListView()
         {
 
-            List<MenuItem> Lista;
-
-            Lista = new TricepsListData();
+            List<MenuItem> Lista = new TricepsListData();
 
             ItemsSource = Lista;
             VerticalOptions = LayoutOptions.FillAndExpand;
